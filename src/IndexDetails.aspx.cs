@@ -138,7 +138,7 @@ public class IndexDetails : FT.BasePage
                     }
                     // Only a factor of exactly 10000 gets four decimals for the value; the change
                     // column always shows two. Example: a raw 1234567 with factor 10000 shows as
-                    // 123.4567, with factor 100 as 12345.68.
+                    // 123.4567, with factor 100 as 12345.67.
                     if (nMultiplyingFactor == 10000)
                     {
                         strFormat = "0.0000";
