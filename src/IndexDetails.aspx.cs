@@ -28,12 +28,12 @@ public class IndexDetails : FT.BasePage
 
     protected System.Web.Profile.DefaultProfile Profile
     {
-        get { return ((System.Web.Profile.DefaultProfile)(object)this.Context.Profile); }
+        get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; }
     }
 
     protected ASP.global_asax ApplicationInstance
     {
-        get { return ((ASP.global_asax)(object)this.Context.ApplicationInstance); }
+        get { return (ASP.global_asax)this.Context.ApplicationInstance; }
     }
     private User objUser;
     protected bool IsMobileRequest;
