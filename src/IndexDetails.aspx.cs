@@ -132,9 +132,9 @@ public class IndexDetails : FT.BasePage
                     // Column 10, when present and non-empty, holds the divisor for this row;
                     // otherwise values are divided by 100. A non-numeric value throws and the row
                     // keeps its raw text.
-                    if (e.Row.Cells.Count >= 10 && e.Row.Cells[9].Text.ToString() != "")
+                    if (e.Row.Cells.Count >= 10 && e.Row.Cells[9].Text != "")
                     {
-                        nMultiplyingFactor = Convert.ToInt32(e.Row.Cells[9].Text.ToString());
+                        nMultiplyingFactor = Convert.ToInt32(e.Row.Cells[9].Text);
                     }
                     // Only a factor of exactly 10000 gets four decimals for the value; the change
                     // column always shows two. Example: a raw 1234567 with factor 10000 shows as
@@ -182,8 +182,7 @@ public class IndexDetails : FT.BasePage
 
                     for (int i = 0; i < e.Row.Cells.Count; i++)
                     {
-                        string s = ResourceManager.GetCultureSpecificNames(e.Row.Cells[i].Text);
-                        e.Row.Cells[i].Text = s;
+                        e.Row.Cells[i].Text = ResourceManager.GetCultureSpecificNames(e.Row.Cells[i].Text);
                         if (IsTabletRequest)
                         {
                             // This compares against the localized text, so the left alignment
@@ -244,8 +243,6 @@ public class IndexDetails : FT.BasePage
             FTReportGridUC1.ColumnAlignment = "left,left,left,right,left,left,left,left,right";
             FTReportGridUC1.ColumnSize = "50%,0,0,30%,0,0,0,0,20%";
 
-            DataTable dtIndexWatch = new DataTable();
-
             // The user is reloaded from the session if Page_Load did not set it. A missing session
             // leaves it null, and the exception that follows is logged.
             if (objUser == null)
@@ -255,7 +252,7 @@ public class IndexDetails : FT.BasePage
 
             DataSet dsIndexData = GatewayManager.GetIndexData(objUser.UserInfo.OFConString);
 
-            dtIndexWatch = dsIndexData.Tables[0];
+            DataTable dtIndexWatch = dsIndexData.Tables[0];
             // The combo holds the segment id bound in Page_Load. It is mapped before filtering
             // because the index data uses its own market segment ids.
             int segId = CommonMethods.GetMappedMarketSegmentId(Convert.ToInt32(cmbExchange.Value));
